@@ -202,6 +202,11 @@ public class GameManager : Singleton<GameManager> {
     }
 
 
+    private void OnApplicationQuit()
+    {
+        ScheduleLocalNotification();
+    }
+
     private void ScheduleLocalNotification()
     {
 

@@ -24,6 +24,7 @@ public class HoofFixingPanel : BasePanel {
 	
 	// Use this for initialization
 	void Start () {
+		Singleton<GameManager>.Instance.nailCount = 0;
 		// The sequence begins on the back-hoof grid with the nail picker.
 		ActiveNextItem("NailPicker");
 		SoundManager.Instance.PlayBackgroundSound();

@@ -19,4 +19,9 @@ public class PrivacyPolicyPanel : BasePanel
         GameNavigationController.Instance.PopMenu();
     }
 
+    public void OnGDPRWithdrawalButtonClicked()
+    {
+        GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.GDPRConsentWithdrawal);
+    }
+
 }

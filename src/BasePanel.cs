@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Base of every panel that GameNavigationController pushes.
+/// </summary>
+public class BasePanel : MonoBehaviour {
+}

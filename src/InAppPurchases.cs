@@ -1,0 +1,42 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// The item that the open unlock popup offers, and the "unlock everything" purchase.
+/// </summary>
+public class InAppPurchases : Singleton<InAppPurchases> {
+
+	public BaseItem itemToUnlock;
+	public string itemToUnlockText;
+	public Texture itemToUnlockTexture;
+
+	public bool EverythingUnlocked {
+		get {
+			return PlayerPrefs.GetInt("EverythingUnlocked") == 1;
+		}
+	}
+
+	/// <summary>
+	/// Only a paid answer from the store unlocks every item of every catalogue.
+	/// </summary>
+	public void purchaseEverything() {
+		if (!AppStoreBilling.Purchase("unlock_everything")) {
+			return;
+		}
+		GameManager manager = Singleton<GameManager>.Instance;
+		Dictionary<string, BaseItem>[] catalogues = {
+			manager.BootsDictionary, manager.HairDecorDictionary, manager.NeckRibbonDictionary,
+			manager.BriddleDictionary, manager.SaddleDictionary, manager.CartDictionary,
+			manager.ShovelDictionary, manager.MopDictionary, manager.PitchForkDictionary
+		};
+		foreach (Dictionary<string, BaseItem> catalogue in catalogues) {
+			foreach (BaseItem item in catalogue.Values) {
+				item.isLocked = false;
+			}
+		}
+		PlayerPrefs.SetInt("EverythingUnlocked", 1);
+		Singleton<SoundManager>.Instance.PlayIAPSucessSound();
+		NGUITools.Broadcast("UpdateUIChanges");
+		GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.StoreCongratzPopup);
+	}
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// The player; GameManager holds one but nothing reads it yet.
+/// </summary>
+public class Player {
+}
