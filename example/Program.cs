@@ -130,7 +130,7 @@ public static class Commands
 		if (texture != null && texture.mainTexture != null) line.Append(" texture=" + texture.mainTexture.name + " " + texture.width + "x" + texture.height);
 		if (texture != null && texture.fillAmount < 1f) line.Append(" fill=" + texture.fillAmount.ToString("0.###", CultureInfo.InvariantCulture));
 		UIWidget widget = go.GetComponent<UIWidget>();
-		if (widget != null && widget.alpha != 1f) line.Append(" alpha=" + widget.alpha.ToString("0.###", CultureInfo.InvariantCulture));
+		if (widget != null && widget.alpha != 1f) line.Append(" alpha=" + Math.Max(0f, widget.alpha).ToString("0.###", CultureInfo.InvariantCulture));
 		UILabel label = go.GetComponent<UILabel>();
 		if (label != null && label.text != null) line.Append(" text=\"" + label.text + "\"");
 		Collider collider = go.GetComponent<Collider>();

@@ -259,7 +259,8 @@ public static class Scene
 		Tool<Filer>(hoof, hoof.cleaningItems, 0, "BackFiler", progress)._rust = rust;
 		Tool<FootBrush>(hoof, hoof.cleaningItems, 1, "BackBrush", progress);
 		NailPicker picker = Tool<NailPicker>(hoof, hoof.cleaningItems, 2, "Picker", progress);
-		Tool<DirtTool>(hoof, hoof.cleaningItems, 3, "Rasp", progress).dirtParticle = Go("DirtParticle", root, false);
+		DirtTool rasp = Tool<DirtTool>(hoof, hoof.cleaningItems, 3, "Rasp", progress);
+		rasp.dirtParticle = Go("DirtParticle", rasp.gameObject, false);
 		TweenPosition shoe = Tool<TweenPosition>(hoof, hoof.cleaningItems, 4, "HorseShoe", progress);
 		shoe.enabled = false;
 		Hammer hammer = Tool<Hammer>(hoof, hoof.cleaningItems, 5, "HammerTool", progress);
@@ -385,7 +386,7 @@ public static class Scene
 		stable.cleaningItems = new GameObject[5];
 		Shovel shovel = Tool<Shovel>(stable, stable.cleaningItems, 0, "ShovelTool", progress);
 		shovel._poop = Touchable("poop", shovel.gameObject, "Garbage", true, false);
-		shovel._gesture = Touchable("ShovelGesture", root, null, false, false);
+		shovel._gesture = Go("ShovelGesture", root, false).AddComponent<UITexture>().gameObject;
 		bin._shovel = shovel.gameObject;
 		Duster duster = Tool<Duster>(stable, stable.cleaningItems, 1, "DusterTool", progress);
 		duster.flies = Array.ConvertAll(stable.flies, f => f.GetComponent<BoxCollider>());
