@@ -12,12 +12,10 @@ public enum eAdsNetwork { DEFAULT }
 public class AdvertisementManager : Singleton<AdvertisementManager> {
 
 	public bool firstSessionPlayed;
-	BasicAdNetwork[] networks;
 
 	void Awake () {
 		firstSessionPlayed = PlayerPrefs.GetInt("G176_played") == 1;
-		networks = GetComponents<BasicAdNetwork>();
-		foreach (BasicAdNetwork network in networks) {
+		foreach (BasicAdNetwork network in GetComponents<BasicAdNetwork>()) {
 			network.InitNetwork();
 		}
 		if (!GameManager.Instance.Ads_Enabled) {
@@ -29,7 +27,7 @@ public class AdvertisementManager : Singleton<AdvertisementManager> {
 		if (!enabled) {
 			return;
 		}
-		foreach (BasicAdNetwork network in networks) {
+		foreach (BasicAdNetwork network in GetComponents<BasicAdNetwork>()) {
 			if (network.configuration.adType == eAdsType.BANNER) {
 				network.ShowAd();
 			}
@@ -37,7 +35,7 @@ public class AdvertisementManager : Singleton<AdvertisementManager> {
 	}
 
 	public void HideBannerAd() {
-		foreach (BasicAdNetwork network in networks) {
+		foreach (BasicAdNetwork network in GetComponents<BasicAdNetwork>()) {
 			if (network.configuration.adType == eAdsType.BANNER) {
 				network.HideAd();
 			}
@@ -53,7 +51,7 @@ public class AdvertisementManager : Singleton<AdvertisementManager> {
 			return;
 		}
 		BasicAdNetwork chosen = null;
-		foreach (BasicAdNetwork network in networks) {
+		foreach (BasicAdNetwork network in GetComponents<BasicAdNetwork>()) {
 			AdNetworkConfiguration config = network.configuration;
 			if (config.showAdAt != loop || config.adType == eAdsType.BANNER) {
 				continue;
