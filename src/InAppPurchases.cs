@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using System.Collections.Generic;
 
 /// <summary>
@@ -16,12 +17,19 @@ public class InAppPurchases : Singleton<InAppPurchases> {
 		}
 	}
 
-	/// <summary>
-	/// Only a paid answer from the store unlocks every item of every catalogue.
-	/// </summary>
 	public void purchaseEverything() {
-		if (!AppStoreBilling.Purchase("unlock_everything")) {
-			return;
+		StartCoroutine(BuyEverything(AppStoreBilling.Purchase("unlock_everything")));
+	}
+
+	/// <summary>
+	/// Waits for the store's answer; only a paid one unlocks every item of every catalogue.
+	/// </summary>
+	IEnumerator BuyEverything(AppStorePurchase purchase) {
+		while (!purchase.answered) {
+			yield return null;
+		}
+		if (!purchase.paid) {
+			yield break;
 		}
 		GameManager manager = Singleton<GameManager>.Instance;
 		Dictionary<string, BaseItem>[] catalogues = {
