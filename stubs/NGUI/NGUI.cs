@@ -142,6 +142,6 @@ public static class NGUITools
 	public static void Broadcast(string funcName)
 	{
 		foreach (GameObject go in World.objects.ToArray())
-			if (go.activeInHierarchy && go != null) World.SendToAll(go, funcName);
+			if (go.activeInHierarchy) World.SendToAll(go, funcName);
 	}
 }

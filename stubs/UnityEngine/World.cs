@@ -176,7 +176,7 @@ namespace UnityEngine
 		static void StopCoroutines(MonoBehaviour owner)
 		{
 			foreach (Coroutine co in coroutines.ToArray())
-				if (co.owner == owner || co.owner.destroyed)
+				if (co.owner == owner)
 				{
 					co.stopped = true;
 					coroutines.Remove(co);
