@@ -66,13 +66,23 @@ public static class Commands
 		foreach (Transform child in go.transform) AddTree(child.gameObject, found, withInactive);
 	}
 
+	/// <summary>The active objects of the top panel: a popup's backdrop covers the screens below it.</summary>
+	static List<GameObject> OnTop()
+	{
+		List<GameObject> found = new List<GameObject>();
+		var stack = GameNavigationController.Instance.navigationStack;
+		AddTree(stack[stack.Count - 1].Value, found, false);
+		return found;
+	}
+
 	/// <summary>The active object of that name that a finger can reach, or null with the reason printed.</summary>
 	static GameObject Reachable(string name)
 	{
-		GameObject go = Objects(false).Find(g => g.name == name);
+		GameObject go = OnTop().Find(g => g.name == name);
 		Collider collider = go == null ? null : go.GetComponent<Collider>();
 		if (go == null)
-			Console.WriteLine("refused: " + (Objects(true).Exists(g => g.name == name) ? name + " is not active" : "there is no " + name));
+			Console.WriteLine("refused: " + (Objects(false).Exists(g => g.name == name) ? name + " is not on the top panel"
+				: Objects(true).Exists(g => g.name == name) ? name + " is not active" : "there is no " + name));
 		else if (collider != null && !collider.enabled)
 			Console.WriteLine("refused: the collider of " + name + " is disabled");
 		else
@@ -96,7 +106,7 @@ public static class Commands
 				return;
 			}
 		}
-		foreach (GameObject go in Objects(false))
+		foreach (GameObject go in OnTop())
 			foreach (MonoBehaviour script in go.GetComponents<MonoBehaviour>())
 				foreach (MethodInfo m in script.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance))
 					if (m.Name == method && m.GetParameters().Length == args.Length)
@@ -104,7 +114,7 @@ public static class Commands
 						m.Invoke(script, args);
 						return;
 					}
-		Console.WriteLine("refused: no active object has " + method + " for " + args.Length + " object(s)");
+		Console.WriteLine("refused: no active object of the top panel has " + method + " for " + args.Length + " object(s)");
 	}
 
 	static void Touch(string a, string b, int frames)

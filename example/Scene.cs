@@ -214,6 +214,7 @@ public static class Scene
 		dream.rockStarTapItems = items[2];
 		Touchable("FailCollider", root);
 		dream.missCount = Go("MissCount", root, false).AddComponent<UILabel>();
+		dream.missCount.text = "0/5";
 		dream.losePopup = Go("LosePopup", root, false);
 		LevelEnd(dream);
 	}
@@ -236,17 +237,6 @@ public static class Scene
 		Touchable("FrontDirt", front, "Dirt");
 		hoof.newNailsPlate = Go("NewNailsPlate", root, false);
 		Touchables("NewNail", hoof.newNailsPlate, 8, "NewNail");
-		BoxCollider[] holes = new BoxCollider[8];
-		for (int i = 0; i < 8; i++)
-		{
-			GameObject hole = Touchable("Hole" + i, back, "Nail", true, true, 0f);
-			hole.AddComponent<TweenScale>().enabled = false;
-			NewNails newNail = hole.AddComponent<NewNails>();
-			newNail._plate = hoof.newNailsPlate;
-			newNail.progress = progress;
-			newNail._panel = hoof;
-			holes[i] = hole.GetComponent<BoxCollider>();
-		}
 		hoof.bottomGrid = Go("BottomGrid", root, false);
 		hoof.bottomGridTween = hoof.bottomGrid.AddComponent<TweenPosition>();
 		hoof.bottomGridTween.enabled = false;
@@ -263,6 +253,18 @@ public static class Scene
 		rasp.dirtParticle = Go("DirtParticle", rasp.gameObject, false);
 		TweenPosition shoe = Tool<TweenPosition>(hoof, hoof.cleaningItems, 4, "HorseShoe", progress);
 		shoe.enabled = false;
+		// The eight holes for the new nails come with the shoe.
+		BoxCollider[] holes = new BoxCollider[8];
+		for (int i = 0; i < 8; i++)
+		{
+			GameObject hole = Touchable("Hole" + i, hoof.cleaningItems[4], "Nail", true, true, 0f);
+			hole.AddComponent<TweenScale>().enabled = false;
+			NewNails newNail = hole.AddComponent<NewNails>();
+			newNail._plate = hoof.newNailsPlate;
+			newNail.progress = progress;
+			newNail._panel = hoof;
+			holes[i] = hole.GetComponent<BoxCollider>();
+		}
 		Hammer hammer = Tool<Hammer>(hoof, hoof.cleaningItems, 5, "HammerTool", progress);
 		hammer.newNails = holes;
 		hammer.gameObject.AddComponent<TweenRotation>();
@@ -386,7 +388,7 @@ public static class Scene
 		stable.cleaningItems = new GameObject[5];
 		Shovel shovel = Tool<Shovel>(stable, stable.cleaningItems, 0, "ShovelTool", progress);
 		shovel._poop = Touchable("poop", shovel.gameObject, "Garbage", true, false);
-		shovel._gesture = Go("ShovelGesture", root, false).AddComponent<UITexture>().gameObject;
+		shovel._gesture = bin._gesture;
 		bin._shovel = shovel.gameObject;
 		Duster duster = Tool<Duster>(stable, stable.cleaningItems, 1, "DusterTool", progress);
 		duster.flies = Array.ConvertAll(stable.flies, f => f.GetComponent<BoxCollider>());

@@ -67,6 +67,7 @@ public class LevelTests : GameTest
 		Assert.False(Active("SelPopup"));
 		Assert.True(Active("FairyDream"));
 		Assert.False(Active("LosePopup"));
+		Assert.Equal("0/5", Named("MissCount").GetComponent<UILabel>().text);
 	}
 
 	[Fact]
@@ -84,6 +85,7 @@ public class LevelTests : GameTest
 		OpenLevel("HoofFixing");
 		Assert.Contains("refused: the collider of DirtTool is disabled", Do("tap OnBottomGridClicked DirtTool"));
 		Do("tap OnBottomGridClicked NailPicker");
+		Assert.Contains("refused: Hole0 is not active", Do("touch Picker Hole0"));
 		Do(Repeat(8, "touch Picker Nail{0}", "touch Picker Plate"));
 		Assert.True(Named("Stone0").GetComponent<Collider>().enabled);
 		Assert.DoesNotContain("refused", Do(Repeat(4, "touch Picker Stone{0}")));
@@ -131,7 +133,11 @@ public class LevelTests : GameTest
 		OpenLevel("StableCleaning");
 		Do(Repeat(5, "touch {0} DustBin"));
 		Do("tap OnBottomGridClicked Shovel");
-		Do(Repeat(5, "touch ShovelTool Poop{0}", "touch poop DustBin"));
+		Do(Repeat(4, "touch ShovelTool Poop{0}", "touch poop DustBin"));
+		Do("touch ShovelTool Poop4");
+		Assert.True(Active("BinGesture"));
+		Do("touch poop DustBin");
+		Assert.False(Active("BinGesture"));
 		Do("tap OnBottomGridClicked Duster", "touch DusterTool FloorHay 300", "tap OnBottomGridClicked PitchFork");
 		Do(Repeat(5, "touch PitchForkTool HayPile", "touch PitchForkTool FreshHay"));
 		Assert.True(Active("HaySpot4"));

@@ -72,7 +72,8 @@ public class NavigationAndAdsTests : GameTest
 	[Fact]
 	public void AdsShowNothingWithoutConsent()
 	{
-		string shown = Do("tap OnPlayButtonClicked");
+		Assert.Contains("refused: no active object of the top panel has OnPlayButtonClicked", Do("tap OnPlayButtonClicked"));
+		string shown = Do(() => Object.FindObjectOfType<MainMenuPanel>().OnPlayButtonClicked());
 		AdvertisementManager.Instance.ShowAd(eAdsLoop.INCENTIVIZED);
 		AdvertisementManager.Instance.ShowBannerAd();
 		shown += Do("wait 0.1");

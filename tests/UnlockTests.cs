@@ -122,7 +122,7 @@ public class UnlockTests : GameTest
 	public void DailyBonusTicksAnUnlockedBonusItem()
 	{
 		OpenLevel("HorseDecor");
-		Do("tap LoadGridItems Boots", "tap OnBootsSelectionClicked 5", "tap OnWatchVideoButtonClicked", "tap OnHomeButtonClicked", "tap OnDailyBonusClicked");
+		Do("tap LoadGridItems Boots", "tap OnBootsSelectionClicked 5", "tap OnWatchVideoButtonClicked", "wait 6", "tap OnHomeButtonClicked", "tap OnDailyBonusClicked");
 		Assert.True(Active("BootsTick"));
 		Assert.False(Active("SaddleTick"));
 	}
