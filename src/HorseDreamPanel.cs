@@ -100,10 +100,11 @@ public class HorseDreamPanel : BasePanel
 	}
 
     /// <summary>
-    /// Stops every tap tween so items freeze behind the lose popup.
+    /// Stops the rounds and every tap tween so items freeze behind the lose popup.
     /// </summary>
     public void GameLose()
     {
+        StopCoroutine("ResetTween");
         rockStarTapItems[0].enabled = false;
         rockStarTapItems[1].enabled = false;
         rockStarTapItems[2].enabled = false;

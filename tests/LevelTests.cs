@@ -60,6 +60,9 @@ public class LevelTests : GameTest
 		Do("touch Fairy2 FailCollider");
 		Assert.True(Active("LosePopup"));
 		Assert.False(Named("Fairy2").GetComponent<TweenPosition>().enabled);
+		Do("wait 86");
+		Assert.False(Named("Fairy2").GetComponent<TweenPosition>().enabled);
+		Assert.False(Active("Next"));
 		GameObject lost = Top;
 		Do("tap RetryButtonPressed");
 		Assert.True(lost == null);

@@ -184,8 +184,11 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(string methodName)
 		{
-			return StartCoroutine((IEnumerator)World.Call(this, methodName, null, false));
+			return World.StartCoroutine(this, (IEnumerator)World.Call(this, methodName, null, false), methodName);
 		}
+
+		/// <summary>Stops every coroutine of this behaviour that was started by this name.</summary>
+		public void StopCoroutine(string methodName) { World.StopCoroutines(this, methodName); }
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return World.StartCoroutine(this, routine); }
 	}
@@ -194,6 +197,7 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
+		internal string methodName;
 		internal float resumeAt;
 		internal int resumeFrame;
 		internal bool stopped;

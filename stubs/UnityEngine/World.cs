@@ -137,14 +137,14 @@ namespace UnityEngine
 			return methods[(type, name, withArg)] = found;
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName = null)
 		{
 			if (!owner.gameObject.activeInHierarchy)
 			{
 				Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			Coroutine co = new Coroutine { owner = owner, routine = routine };
+			Coroutine co = new Coroutine { owner = owner, routine = routine, methodName = methodName };
 			coroutines.Add(co);
 			Resume(co);
 			return co;
@@ -173,10 +173,10 @@ namespace UnityEngine
 			co.resumeFrame = frameCount + 1;
 		}
 
-		static void StopCoroutines(MonoBehaviour owner)
+		internal static void StopCoroutines(MonoBehaviour owner, string methodName = null)
 		{
 			foreach (Coroutine co in coroutines.ToArray())
-				if (co.owner == owner)
+				if (co.owner == owner && (methodName == null || co.methodName == methodName))
 				{
 					co.stopped = true;
 					coroutines.Remove(co);
