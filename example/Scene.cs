@@ -157,6 +157,12 @@ public static class Scene
 		if (panel.GetType().GetField("_gestures") != null) Set(panel, "_gestures", Gos("Gesture", root, panel is HoofFixingPanel ? 8 : 5));
 	}
 
+	/// <summary>The store's and the surprise box's categories: the locked shovel, pitchfork and mop.</summary>
+	static Texture[] CategoryTextures()
+	{
+		return new[] { "Shovel", "PitchFork", "WebMop" }.Select(tool => Resources.Load<Texture>("StableCleaning/" + tool + "/2")).ToArray();
+	}
+
 	static void Menus()
 	{
 		MainMenuPanel menu = Panel<MainMenuPanel>(State.MainMenu);
@@ -165,8 +171,8 @@ public static class Scene
 		GameObject box = Go("SurprizeBox", menu.gameObject);
 		box.AddComponent<TweenScale>();
 		SurprizeBox surprize = box.AddComponent<SurprizeBox>();
-		surprize.categoriesText = new string[0];
-		surprize.categoriesTextures = new Texture[0];
+		surprize.categoriesText = new[] { "Shovel", "Pitchfork", "Mop" };
+		surprize.categoriesTextures = CategoryTextures();
 
 		SelectionScreenPanel selection = Panel<SelectionScreenPanel>(State.SelectionScene);
 		selection._dream = Gos("Dream", selection.gameObject, 5);
@@ -418,11 +424,10 @@ public static class Scene
 		for (int i = 1; i <= 5; i++) Touchable(i.ToString(), rate.starsRoot).GetComponent<UITexture>().mainTexture = rate.emptyStar;
 
 		StorePanel store = Panel<StorePanel>(State.Store);
-		store.itemsTextures = new Texture[3];
+		store.itemsTextures = CategoryTextures();
 		store.watchVideoButtons = new UITexture[3];
 		for (int i = 0; i < 3; i++)
 		{
-			store.itemsTextures[i] = new Texture("Category" + i, 128, 96);
 			GameObject watch = Touchable("WatchVideo" + i, store.gameObject);
 			watch.AddComponent<UIButton>();
 			store.watchVideoButtons[i] = watch.GetComponent<UITexture>();

@@ -16,9 +16,12 @@ public class StorePanel : BasePanel {
 
 	// Use this for initialization
 	void Awake () {
-		// The list is created empty here, so the loop in Start does nothing and the category click
-		// handlers would go out of range.
+		// One category each for the shovel, pitchfork and mop, in the stable cleaning level's order;
+		// its one locked variant stands for it.
 		categoriesList = new List<BaseItem> ();
+		categoriesList.Add (Singleton<GameManager>.Instance.ShovelDictionary ["2"]);
+		categoriesList.Add (Singleton<GameManager>.Instance.PitchForkDictionary ["2"]);
+		categoriesList.Add (Singleton<GameManager>.Instance.MopDictionary ["2"]);
 	}
 
 	/// <summary>

@@ -17,8 +17,11 @@ public class SurprizeBox : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		// The store's categories, in its order; categoriesText and categoriesTextures follow it.
 		itemsToUnlock = new List<BaseItem> ();
-		// The list is empty at this point, so the count is 0 and the icon never gets scheduled.
+		itemsToUnlock.Add (Singleton<GameManager>.Instance.ShovelDictionary ["2"]);
+		itemsToUnlock.Add (Singleton<GameManager>.Instance.PitchForkDictionary ["2"]);
+		itemsToUnlock.Add (Singleton<GameManager>.Instance.MopDictionary ["2"]);
 		itemsToUnlockCount = itemsToUnlock.Count;
 		int index = 0;
 		for (;index < itemsToUnlockCount; index++) {

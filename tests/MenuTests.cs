@@ -132,6 +132,11 @@ public class MenuTests : GameTest
 		Do("tap OnStoreButtonClicked");
 		Assert.False(Named("BuyButton").GetComponent<Collider>().enabled);
 		Assert.Equal("BuyButtonGreyed", Named("BuyButton").GetComponent<UITexture>().mainTexture.name);
+		Do("tap OnCategoryThreeClicked");
+		Assert.False(GameManager.Instance.MopDictionary["2"].isLocked);
+		Do("wait 6", "tap OnStoreButtonClicked");
+		Assert.False(Named("WatchVideo2").GetComponent<Collider>().enabled);
+		Assert.True(Named("WatchVideo1").GetComponent<Collider>().enabled);
 		Do("tap OnCloseButtonClicked", "tap OnDailyBonusClicked");
 		Assert.True(Active("BootsTick"));
 		Assert.False(Active("HairDecorTick"));

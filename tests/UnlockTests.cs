@@ -119,6 +119,17 @@ public class UnlockTests : GameTest
 	}
 
 	[Fact]
+	public void SurprizeBoxOffersTheFirstLockedCategoryAndMovesPastItOnceWatched()
+	{
+		Agree();
+		Do("wait 24", "tap OnSurprizeBoxClicked");
+		Assert.Equal("Shovel", Named("ItemName").GetComponent<UILabel>().text);
+		Do("tap OnWatchVideoButtonClicked");
+		Assert.False(GameManager.Instance.ShovelDictionary["2"].isLocked);
+		Assert.Equal(1, PlayerPrefs.GetInt("SBOX_ITEMS"));
+	}
+
+	[Fact]
 	public void DailyBonusTicksAnUnlockedBonusItem()
 	{
 		OpenLevel("HorseDecor");
