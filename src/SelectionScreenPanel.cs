@@ -11,9 +11,7 @@ public class SelectionScreenPanel : BasePanel {
 
 	// Use this for initialization
 	void Start () {
-		VerifyTicks ();
 		Singleton<SoundManager>.Instance.PlayBackgroundSound ();
-		StartCoroutine("HorseDreamAnimation");
 		AdvertisementManager.Instance.HideBannerAd();
 		AdvertisementManager.Instance.ShowAd (eAdsLoop.MAINMENU);
 		GoogleAnalytics.LogScreenView ("Selection Screen");
@@ -43,10 +41,12 @@ public class SelectionScreenPanel : BasePanel {
 	}
 
 	/// <summary>
-	/// OnEnable runs again each time the panel is re-enabled, so the ads are set up again on every
-	/// return to this screen and not only on the first Start.
+	/// OnEnable runs again each time the panel is re-enabled, so the ticks, the dream animation and
+	/// the ads are set up again on every return to this screen and not only on the first Start.
 	/// </summary>
 	void OnEnable(){
+		VerifyTicks ();
+		StartCoroutine("HorseDreamAnimation");
 		AdvertisementManager.Instance.HideBannerAd ();
 		AdvertisementManager.Instance.ShowAd (eAdsLoop.MAINMENU);
 		Kidoz.loadBanner(false, Kidoz.BANNER_POSITION.TOP);
