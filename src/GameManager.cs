@@ -74,9 +74,8 @@ public class GameManager : Singleton<GameManager> {
             DontDestroyOnLoad(gameObject);
         }
 
-        // This goes through the shared instance, so a duplicate also resets the surviving
-        // manager's flag.
-        Singleton<GameManager>.Instance.isSoundPaused = false;
+        // Only this manager's own flag, so a duplicate leaves the surviving manager's one alone.
+        isSoundPaused = false;
 
 
         // Invoke finds the method by its name string, so renaming DelayedLocking breaks this

@@ -45,9 +45,11 @@ public class HairBrush : MonoBehaviour {
             // 384.
             progress.fillAmount += 0.0014f;
 
-            // A patch below 0.04 alpha is hidden, so it cannot keep filling the bar.
+            // A patch below 0.04 alpha is hidden, so it cannot keep filling the bar; no exit
+            // follows, so its particles go here.
             if (col.gameObject.GetComponent<UITexture> ().alpha < 0.04f) {
                 col.gameObject.SetActive (false);
+                _hairParticles.SetActive (false);
                 Singleton<SoundManager>.Instance.StopInGameLoop ();
             }
 
