@@ -126,68 +126,49 @@ public class GameManager : Singleton<GameManager> {
     public void LockGridItems()
     {
 
-        var countCheck = 0;
-
         foreach (var i in Singleton<GameManager>.Instance.BootsDictionary.Keys)
         {
             PlayerPrefs.DeleteKey(Singleton<GameManager>.Instance.BootsDictionary[i].id + "_" + Singleton<GameManager>.Instance.BootsDictionary[i].itemName);
-            countCheck++;
         }
 
-        countCheck = 0;
         foreach (var i in Singleton<GameManager>.Instance.HairDecorDictionary.Keys)
         {
             PlayerPrefs.DeleteKey(Singleton<GameManager>.Instance.HairDecorDictionary[i].id + "_" + Singleton<GameManager>.Instance.HairDecorDictionary[i].itemName);
-            countCheck++;
         }
 
-        countCheck = 0;
         foreach (var i in Singleton<GameManager>.Instance.NeckRibbonDictionary.Keys)
         {
             PlayerPrefs.DeleteKey(Singleton<GameManager>.Instance.NeckRibbonDictionary[i].id + "_" + Singleton<GameManager>.Instance.NeckRibbonDictionary[i].itemName);
-            countCheck++;
         }
 
-        countCheck = 0;
         foreach (var i in Singleton<GameManager>.Instance.BriddleDictionary.Keys)
         {
             PlayerPrefs.DeleteKey(Singleton<GameManager>.Instance.BriddleDictionary[i].id + "_" + Singleton<GameManager>.Instance.BriddleDictionary[i].itemName);
-            countCheck++;
         }
 
-        countCheck = 0;
         foreach (var i in Singleton<GameManager>.Instance.SaddleDictionary.Keys)
         {
             PlayerPrefs.DeleteKey(Singleton<GameManager>.Instance.SaddleDictionary[i].id + "_" + Singleton<GameManager>.Instance.SaddleDictionary[i].itemName);
-            countCheck++;
         }
 
-        countCheck = 0;
         foreach (var i in Singleton<GameManager>.Instance.CartDictionary.Keys)
         {
             PlayerPrefs.DeleteKey(Singleton<GameManager>.Instance.CartDictionary[i].id + "_" + Singleton<GameManager>.Instance.CartDictionary[i].itemName);
-            countCheck++;
         }
 
-        countCheck = 0;
         foreach (var i in Singleton<GameManager>.Instance.ShovelDictionary.Keys)
         {
             PlayerPrefs.DeleteKey(Singleton<GameManager>.Instance.ShovelDictionary[i].id + "_" + Singleton<GameManager>.Instance.ShovelDictionary[i].itemName);
-            countCheck++;
         }
 
-        countCheck = 0;
         foreach (var i in Singleton<GameManager>.Instance.MopDictionary.Keys)
         {
             PlayerPrefs.DeleteKey(Singleton<GameManager>.Instance.MopDictionary[i].id + "_" + Singleton<GameManager>.Instance.MopDictionary[i].itemName);
-            countCheck++;
         }
 
-        countCheck = 0;
         foreach (var i in Singleton<GameManager>.Instance.PitchForkDictionary.Keys)
         {
             PlayerPrefs.DeleteKey(Singleton<GameManager>.Instance.PitchForkDictionary[i].id + "_" + Singleton<GameManager>.Instance.PitchForkDictionary[i].itemName);
-            countCheck++;
         }
 
 
@@ -219,10 +200,10 @@ public class GameManager : Singleton<GameManager> {
         };
 
         // The delay is eight hours.
-        var after24hrs = new TimeSpan(8, 0, 0);
+        var after8hrs = new TimeSpan(8, 0, 0);
         // Random.Range with int bounds excludes the upper bound, so the index runs from 0 to
         // Length - 1.
-        NotificationManager.SendWithAppIcon(after24hrs, "Pony Horse Princess Care", notifyMessage[UnityEngine.Random.Range(0, notifyMessage.Length)], new Color(0, 0.6f, 1), NotificationIcon.Bell);
+        NotificationManager.SendWithAppIcon(after8hrs, "Pony Horse Princess Care", notifyMessage[UnityEngine.Random.Range(0, notifyMessage.Length)], new Color(0, 0.6f, 1), NotificationIcon.Bell);
 
     }
 
