@@ -37,7 +37,7 @@ public class Duster : MonoBehaviour {
                 progress.fillAmount = 0f;
                 Singleton<SoundManager>.Instance.StopInGameLoop ();
                 _panel.ActiveNextItem ("PitchFork");
-                gameObject.transform.gameObject.SetActive (false);
+                gameObject.SetActive (false);
                 // The flies become hittable only after the hay is cleared, which starts the second
                 // duster task.
                 for (int a = 0; a < flies.Length; a++) {
@@ -61,7 +61,7 @@ public class Duster : MonoBehaviour {
                 EmitShineParticles.Instance.EmitTheParticles ();
                 hayParticle.SetActive (false);
                 progress.fillAmount = 0f;
-                gameObject.transform.gameObject.SetActive (false);
+                gameObject.SetActive (false);
                 _panel.ActiveNextItem ("Next");
             }
         }

@@ -202,7 +202,7 @@ public class HorseDecorPanel : BasePanel
 			// popup decides the unlock.
 			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
 			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = obj.gameObject.GetComponent<UITexture>().mainTexture;
+			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = obj.GetComponent<UITexture>().mainTexture;
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp); 
 		}
 	}
@@ -225,7 +225,7 @@ public class HorseDecorPanel : BasePanel
 		else{
 			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
 			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = obj.gameObject.GetComponent<UITexture>().mainTexture;
+			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = obj.GetComponent<UITexture>().mainTexture;
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp); 
 		}
 	}
@@ -248,7 +248,7 @@ public class HorseDecorPanel : BasePanel
 		else{
 			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
 			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = obj.gameObject.GetComponent<UITexture>().mainTexture;
+			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = obj.GetComponent<UITexture>().mainTexture;
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp); 
 		}
 	}
@@ -271,7 +271,7 @@ public class HorseDecorPanel : BasePanel
 		else{
 			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
 			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = obj.gameObject.GetComponent<UITexture>().mainTexture;
+			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = obj.GetComponent<UITexture>().mainTexture;
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp); 
 		}
 	}
@@ -294,7 +294,7 @@ public class HorseDecorPanel : BasePanel
 		else{
 			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
 			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = obj.gameObject.GetComponent<UITexture>().mainTexture;
+			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = obj.GetComponent<UITexture>().mainTexture;
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp); 
 		}
 	}
@@ -317,7 +317,7 @@ public class HorseDecorPanel : BasePanel
 		else{
 			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
 			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = obj.gameObject.GetComponent<UITexture>().mainTexture;
+			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = obj.GetComponent<UITexture>().mainTexture;
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp); 
 		}
 	}

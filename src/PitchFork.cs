@@ -31,7 +31,7 @@ public class PitchFork : MonoBehaviour {
                 EmitShineParticles.Instance.EmitTheParticles ();
                 _panel.ActiveNextItem ("Mop");
                 progress.fillAmount = 0f;
-                gameObject.transform.gameObject.SetActive (false);
+                gameObject.SetActive (false);
             }
         }
 
@@ -47,7 +47,7 @@ public class PitchFork : MonoBehaviour {
             } else {
                 _panel.ActiveNextItem ("Mop");
                 progress.fillAmount = 0f;
-                gameObject.transform.gameObject.SetActive (false);
+                gameObject.SetActive (false);
             }
         }
     }

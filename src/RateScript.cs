@@ -48,7 +48,7 @@ public class RateScript : BasePanel {
 		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
 		// The rating comes from the clicked object's name, so every star must be named with a
 		// plain integer or Parse throws.
-		int i = System.Int32.Parse (star.gameObject.name);
+		int i = System.Int32.Parse (star.name);
 		Enable (i);
 		currentStars = i;
 	}

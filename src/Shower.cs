@@ -36,7 +36,7 @@ public class Shower : MonoBehaviour {
         if (col.CompareTag ("Bubbles")) {
             col.gameObject.GetComponent<UITexture> ().alpha -= 0.002f;
             // The drops appear at the same 0.002 rate the bubbles fade, so the two stay in step.
-            dropsOnBody.GetComponent<UITexture>().alpha+=0.002f;
+            dropsOnBody.alpha+=0.002f;
             progress.fillAmount += 0.002f;
 
             if (progress.fillAmount > 0.99f) {

@@ -45,7 +45,7 @@ public class Soap: MonoBehaviour
 		{
 			col.gameObject.GetComponent<UITexture>().alpha = col.gameObject.GetComponent<UITexture>().alpha-0.003f;
 			                                                                                               
-			bubbleParticles.GetComponent<UITexture>().alpha= bubbleParticles.GetComponent<UITexture>().alpha+0.002f;
+			bubbleParticles.alpha= bubbleParticles.alpha+0.002f;
 			progress.fillAmount += 0.002f;
 			
 			if(progress.fillAmount>0.99f)

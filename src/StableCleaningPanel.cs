@@ -188,7 +188,7 @@ public class StableCleaningPanel : BasePanel {
 			// which the watch-video popup reads in its Start.
 			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
 			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = obj.gameObject.GetComponent<UITexture>().mainTexture;
+			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = obj.GetComponent<UITexture>().mainTexture;
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
 	}
@@ -206,7 +206,7 @@ public class StableCleaningPanel : BasePanel {
 		} else {
 			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
 			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = obj.gameObject.GetComponent<UITexture>().mainTexture;
+			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = obj.GetComponent<UITexture>().mainTexture;
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
 	}
@@ -227,7 +227,7 @@ public class StableCleaningPanel : BasePanel {
 		} else {
 			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
 			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = obj.gameObject.GetComponent<UITexture>().mainTexture;
+			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = obj.GetComponent<UITexture>().mainTexture;
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
 	}

@@ -27,7 +27,7 @@ public class WebMop : MonoBehaviour {
 				col.gameObject.SetActive(false);
 				SoundManager.Instance.StopInGameLoop();
 			}
-			_dust.gameObject.GetComponent<UITexture>().alpha = _dust.gameObject.GetComponent<UITexture>().alpha-0.0018f;
+			_dust.alpha = _dust.alpha-0.0018f;
 			progress.fillAmount += 0.00165f;
 			if(progress.fillAmount>0.99f)
 			{
