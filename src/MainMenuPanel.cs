@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class MainMenuPanel : BasePanel {
 
-	private bool isPressed = true;
+	private bool isSoundOn = true;
 	public GameObject soundOff;
 	public GameObject eyeLids;
 
@@ -19,11 +19,11 @@ public class MainMenuPanel : BasePanel {
 		// as muted.
 		if(AudioListener.volume == 0){
 			soundOff.SetActive(true);
-			isPressed = false;
+			isSoundOn = false;
 		}
 		else{
 			soundOff.SetActive(false);
-			isPressed = true;
+			isSoundOn = true;
 		}
 
         // The consent popup is pushed whenever ads are not enabled, on every visit to the menu.
@@ -89,24 +89,23 @@ public class MainMenuPanel : BasePanel {
 		
 	}
 	/// <summary>
-	/// isPressed true means sound is on; the click sound plays after muting, so it is silent when
-	/// turning sound off.
+	/// The click sound plays after muting, so it is silent when turning sound off.
 	/// </summary>
 	public void OnSoundButtonClicked(){
 
-		if(isPressed)
+		if(isSoundOn)
 		{
 				AudioListener.volume = 0;
 				Singleton<SoundManager>.Instance.PlayButtonClickSound();
 				soundOff.SetActive(true);
-				isPressed = false;	
+				isSoundOn = false;	
 		}
 		else
 		{
 				AudioListener.volume = 1;
 				Singleton<SoundManager>.Instance.PlayButtonClickSound();
 				soundOff.SetActive(false);
-				isPressed = true;
+				isSoundOn = true;
 		}
 			
 
